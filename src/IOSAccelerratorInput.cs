@@ -1,0 +1,23 @@
+using UnityEngine;
+
+public class IOSAccelerratorInput : AcceleratorInput
+{
+	public override Vector3 GetAccelerationData() {
+		float newX = 0.0f;
+		float newZ = 0.0f;
+		// Tilt is relative to the reading captured at Start.
+		Vector3 acceleration = Input.acceleration - defaultAcceleration;
+		this.accelData = FilterAccelData(acceleration);
+		newX = accelData.x;
+		// Vertical tilt is doubled; the third component is always zero.
+		newZ = accelData.y * 2f;
+		return new Vector3(newX, newZ, 0.0f);
+	}
+	
+	/// <summary>
+	/// Low-pass filter: alpha 0.4 moves a stored 0 toward input 1 to 0.4 per call.
+	/// </summary>
+	private Vector3 FilterAccelData(Vector3 input) {
+		return new Vector3(accelData.x * (1.0f - alpha) + input.x * alpha, accelData.y * (1.0f - alpha) + input.y * alpha, accelData.z * (1.0f - alpha) + input.z * alpha);
+	}
+}

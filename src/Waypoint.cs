@@ -1,0 +1,36 @@
+using UnityEngine;
+using Random = UnityEngine.Random;
+
+public class Waypoint : AObject
+{
+	private const float RADIUS = 0.25f;
+
+	public Waypoint nextWaypoint;
+
+	private static Waypoint[] waypoints;
+	
+	public static Waypoint[] FindAll()
+	{
+		// Cached on the first call; waypoints created later are not included.
+		if ((waypoints == null))
+			waypoints = (Waypoint[])GameObject.FindObjectsOfType(typeof(Waypoint));
+		return waypoints;
+	}
+    
+	private void OnDrawGizmos()
+	{
+		Gizmos.color = Color.yellow;
+		Gizmos.DrawSphere(position, RADIUS);
+	}
+    
+	private void OnTriggerEnter(Collider other)
+	{
+		var unit = other.GetComponent<Unit>();
+		// A unit entering is sent to the next waypoint; a waypoint without one does nothing.
+		if ((unit && nextWaypoint)) {
+			var nextPoint = nextWaypoint.position;
+			unit.Aim(nextPoint);
+			unit.Move(nextPoint);
+		}
+	}
+}
