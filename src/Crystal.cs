@@ -26,7 +26,7 @@ public class Crystal : AObject
     /// </summary>
     public float progressCollected { get { return (float)harvested/(float)maxMoneyAmount; } }
     
-	void MouseUp()
+	void OnMouseUp()
 	{
         Harvest();
 	}

@@ -29,7 +29,7 @@ public class Waypoint : AObject
 		// A unit entering is sent to the next waypoint; a waypoint without one does nothing.
 		if ((unit && nextWaypoint)) {
 			var nextPoint = nextWaypoint.position;
-			unit.Aim(nextPoint);
+			unit.Aim(nextPoint - unit.position);
 			unit.Move(nextPoint);
 		}
 	}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class UnitRewardEffect : Effect
+{
+	public int reward;
+}
