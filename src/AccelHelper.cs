@@ -29,8 +29,8 @@ public class AccelHelper : AObject
 		newX = Mathf.Clamp(newX, -maxAxisAngle, maxAxisAngle);
 		// The Z limit shrinks with screen aspect: maxAxisAngle 5 at aspect 1.5 allows about ±3.33.
 		newZ = Mathf.Clamp(newZ, -maxAxisAngle/aspect, maxAxisAngle/aspect);
-		newRotation.eulerAngles = new Vector3(newZ, newX ,0);
-		rotation *= newRotation;
+		newRotation.eulerAngles = new Vector3(newX, 0, newZ);
+		rotation = newRotation;
 	}
 	
 }
