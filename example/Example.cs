@@ -93,7 +93,7 @@ static class Example
 			new Touch { position = new Vector2(100, 100), deltaPosition = new Vector2(-10, 0) },
 			new Touch { position = new Vector2(200, 100), deltaPosition = new Vector2(10, 0) }
 		};
-		for (int frame = 1; frame <= 30 * 50; frame++) {
+		for (int frame = 1; frame <= 20 * 50; frame++) {
 			float time = frame / 50.0f;
 			Input.acceleration = new Vector3(0.5f * Mathf.Sin(time), 0.3f * Mathf.Cos(time), -1);
 			// A swipe, then a pinch, on one frame of each second; a tap on the crystal on another.
