@@ -19,6 +19,7 @@ public class ConstantHealthBuff : Buff
 
     void OnDisable()
     {
-        Remove();
+        if (!removed)
+            Remove();
     }
 }

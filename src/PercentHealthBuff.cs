@@ -21,6 +21,7 @@ public class PercentHealthBuff : Buff {
     
     void OnDisable()
     {
-        Remove();
+        if (!removed)
+            Remove();
     }
 }

@@ -14,8 +14,9 @@ public class BuffTests : SceneTest
 		Run(0.1f);
 		Assert.Equal(240, unit.health, 3);
 
-		foreach (Buff buff in unit.GetComponentsInChildren<Buff>())
-			Object.Destroy(buff.gameObject);
+		Buff[] buffs = unit.GetComponentsInChildren<Buff>();
+		buffs[0].Remove();
+		Object.Destroy(buffs[1].gameObject);
 		Run(0.02f);
 		Assert.Equal(100, unit.health, 3);
 	}
