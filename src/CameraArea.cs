@@ -23,10 +23,10 @@ public class CameraArea : MonoBehaviour {
     Vector3 ProjectPointToBorders(Vector3 point)
     {
         Vector3 res=Vector3.zero;
-        res.y = Mathf.Clamp(point.y, minHeight, maxHeight);
+        res.y = Mathf.Clamp(point.y, transform.position.y+minHeight, transform.position.y+maxHeight);
 
         // Height picks a border size between the low and high boxes; Clamp01 keeps it within them.
-        var heightTopPercent = Mathf.Clamp01((point.y - minHeight+transform.position.y)/(maxHeight-minHeight));
+        var heightTopPercent = Mathf.Clamp01((point.y - minHeight-transform.position.y)/(maxHeight-minHeight));
         var borders = Vector3.Lerp(lowBordersSize, hightBordersSize, heightTopPercent);
 
         // Borders are full widths centred on this transform: width 20 allows x within 10 of

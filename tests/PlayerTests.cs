@@ -70,6 +70,10 @@ public class PlayerTests : SceneTest
 		area.camera.transform.position = new Vector3(0, 2, -30);
 		Loop.Step(0.02f);
 		Assert.Equal(new Vector3(8, 2, -2).ToString(), area.camera.transform.position.ToString());
+		area.transform.position = new Vector3(10, 10, 0);
+		area.camera.transform.position = new Vector3(30, 14, -1);
+		Loop.Step(0.02f);
+		Assert.Equal(new Vector3(13, 14, -1).ToString(), area.camera.transform.position.ToString());
 	}
 
 	[Fact]
