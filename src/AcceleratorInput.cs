@@ -9,7 +9,7 @@ public abstract class AcceleratorInput : MonoBehaviour
 	private void Start ()
 	{
 		// The first reading becomes the rest pose that tilt is measured from.
-		this.defaultAcceleration = GetAccelerationData();
+		this.defaultAcceleration = Input.acceleration;
 	}
 	
 	/// <summary>

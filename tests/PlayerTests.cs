@@ -84,13 +84,14 @@ public class PlayerTests : SceneTest
 		camera.aspect = 1.5f;
 		var board = Make<AccelHelper>(Vector3.zero);
 		board.accelInputManager = board.gameObject.AddComponent<IOSAccelerratorInput>();
-		Input.acceleration = Vector3.zero;
+		Vector3 rest = new Vector3(0.5f, 0.2f, -1);
+		Input.acceleration = rest;
 		Loop.Step(0.02f);
 
-		Input.acceleration = new Vector3(-0.5f, 0.1f, 0);
+		Input.acceleration = rest + new Vector3(-0.5f, 0.1f, 0);
 		Run(1);
 		Assert.Equal(new Vector3(2.5f, 0, 1).ToString(), board.rotation.eulerAngles.ToString());
-		Input.acceleration = new Vector3(-3, -1, 0);
+		Input.acceleration = rest + new Vector3(-3, -1, 0);
 		Run(1);
 		Assert.Equal(new Vector3(5, 0, 360 - 5 / 1.5f).ToString(), board.rotation.eulerAngles.ToString());
 	}
