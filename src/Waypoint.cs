@@ -11,8 +11,9 @@ public class Waypoint : AObject
 	
 	public static Waypoint[] FindAll()
 	{
-		// Cached on the first call; waypoints created later are not included.
-		if ((waypoints == null))
+		// Cached on the first call, and found anew once a cached one is destroyed, as by a scene load;
+		// waypoints created later are not included until then.
+		if ((waypoints == null || System.Array.Exists(waypoints, w => !w)))
 			waypoints = (Waypoint[])GameObject.FindObjectsOfType(typeof(Waypoint));
 		return waypoints;
 	}

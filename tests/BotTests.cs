@@ -65,6 +65,10 @@ public class BotTests : SceneTest
 		Assert.Equal(0, bot.position.z, 3);
 		Run(1);
 		Assert.True(bot.position.z > 1);
+		Object.Destroy(waypoint.gameObject);
+		Make<Waypoint>(new Vector3(-3, 0, 3));
+		Run(2.5f);
+		Assert.True(bot.position.x < 0);
 
 		MakeUnit<SimpleAimBehaviour>(Make<Fraction>(Vector3.zero), new Vector3(3, 0, 8));
 		Run(0.1f);
