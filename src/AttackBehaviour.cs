@@ -37,10 +37,10 @@ public class AttackBehaviour : BotBehaviour
 			if (distance > visionDistance) {
 				SetTarget(FindEnemy());
 			} else {
-				if ((distance < fireDistance)) {
+				if (distance < fireDistance) {
 					unit.Aim(target.position - unit.position);
 					// Fires only after the aim behaviour reports it is aligned.
-					if ((unit.aimBehaviour.aim))
+					if (unit.aimBehaviour.aim)
 						unit.Fire(target);
 				} else {
 					unit.ResetAim();
@@ -72,7 +72,7 @@ public class AttackBehaviour : BotBehaviour
 	
 	private void SetTarget(Target value)
 	{
-		if ((value == null))
+		if (value == null)
 			unit.ResetAim();
 		
 		target = value;

@@ -52,7 +52,7 @@ public class FireAttackBehaviour : BotBehaviour
 	
 	private void SetTarget(Target value)
 	{
-		if ((value == null))
+		if (value == null)
 			unit.ResetAim();
 		
 		target = value;

@@ -32,7 +32,7 @@ public class PatrolBehaviour : BotBehaviour
 			switch (state) {
 			case State.None:
 				Waypoint[] waypoints = Waypoint.FindAll();
-				if ((waypoints.Length > 0)) {
+				if (waypoints.Length > 0) {
 					// Integer Random.Range excludes the maximum, so the index stays in bounds.
 					Waypoint waypoint = waypoints[UnityEngine.Random.Range(0, waypoints.Length)];
 					Follow(waypoint.position);
@@ -40,7 +40,7 @@ public class PatrolBehaviour : BotBehaviour
 				break;
 			case State.Follow:
 				// Arriving within 0.5 units starts the wait.
-				if ((Utils.IsDistanceLow(unit.position, destinationPoint, MIN_DISTANCE)))
+				if (Utils.IsDistanceLow(unit.position, destinationPoint, MIN_DISTANCE))
 					Waiting();
 				break;
 			case State.Waiting:

@@ -26,7 +26,7 @@ public class SmoothAimBehaviour : AimBehaviour
 	{
 		float deltaTime = Time.deltaTime;
 		// Nothing turns while delta time is zero.
-		if ((deltaTime == 0.0f))
+		if (deltaTime == 0.0f)
 			return;
 		
 		// Identity means no aim is pending; OnEnable and Reset use it to stop the turn.

@@ -13,7 +13,7 @@ public class Waypoint : AObject
 	{
 		// Cached on the first call, and found anew once a cached one is destroyed, as by a scene load;
 		// waypoints created later are not included until then.
-		if ((waypoints == null || System.Array.Exists(waypoints, w => !w)))
+		if (waypoints == null || System.Array.Exists(waypoints, w => !w))
 			waypoints = (Waypoint[])GameObject.FindObjectsOfType(typeof(Waypoint));
 		return waypoints;
 	}
@@ -28,7 +28,7 @@ public class Waypoint : AObject
 	{
 		var unit = other.GetComponent<Unit>();
 		// A unit entering is sent to the next waypoint; a waypoint without one does nothing.
-		if ((unit && nextWaypoint)) {
+		if (unit && nextWaypoint) {
 			var nextPoint = nextWaypoint.position;
 			unit.Aim(nextPoint - unit.position);
 			unit.Move(nextPoint);
