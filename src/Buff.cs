@@ -9,7 +9,7 @@ public class Buff : MonoBehaviour
     public virtual void Add(Unit unit)
     {
         // A clone is attached to the unit, so each unit owns its own copy.
-        var instance = (Buff)Instantiate(this);
+        var instance = Instantiate(this);
         instance.transform.parent = unit.transform;
         instance.transform.localPosition = Vector3.zero;
         instance.Apply(unit);

@@ -24,7 +24,7 @@ public class Crystal : AObject
     /// <summary>
     /// Share collected, for example 300 of 1000 is 0.3.
     /// </summary>
-    public float progressCollected { get { return (float)harvested/(float)maxMoneyAmount; } }
+    public float progressCollected { get { return (float)harvested/maxMoneyAmount; } }
     
 	void OnMouseUp()
 	{
