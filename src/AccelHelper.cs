@@ -17,15 +17,13 @@ public class AccelHelper : AObject
 
 	private void Update ()
 	{
-		float newX = 0.0f;
-		float newZ = 0.0f;
 		Vector3 accelData = accelInputManager.GetAccelerationData();
 		newRotation = new Quaternion();
 		Vector3 euler = rotation.eulerAngles;
 		// LerpAngle blends the tilt target toward the current angle the short way round 360, so
 		// 355 counts as -5.
-		newX = Mathf.LerpAngle(-accelData.x * maxAxisAngle, euler.x, smooth);
-		newZ = Mathf.LerpAngle(accelData.y * maxAxisAngle, euler.z, smooth);
+		float newX = Mathf.LerpAngle(-accelData.x * maxAxisAngle, euler.x, smooth);
+		float newZ = Mathf.LerpAngle(accelData.y * maxAxisAngle, euler.z, smooth);
 		newX = Mathf.Clamp(newX, -maxAxisAngle, maxAxisAngle);
 		// The Z limit shrinks with screen aspect: maxAxisAngle 5 at aspect 1.5 allows about ±3.33.
 		newZ = Mathf.Clamp(newZ, -maxAxisAngle/aspect, maxAxisAngle/aspect);

@@ -3,15 +3,11 @@ using UnityEngine;
 public class IOSAccelerratorInput : AcceleratorInput
 {
 	public override Vector3 GetAccelerationData() {
-		float newX = 0.0f;
-		float newZ = 0.0f;
 		// Tilt is relative to the reading captured at Start.
 		Vector3 acceleration = Input.acceleration - defaultAcceleration;
 		this.accelData = FilterAccelData(acceleration);
-		newX = accelData.x;
 		// Vertical tilt is doubled; the third component is always zero.
-		newZ = accelData.y * 2f;
-		return new Vector3(newX, newZ, 0.0f);
+		return new Vector3(accelData.x, accelData.y * 2f, 0.0f);
 	}
 	
 	/// <summary>
